@@ -112,8 +112,8 @@ namespace SerialComm {
                     btnAceptar.Text = "&Aceptar";
                     btnCancelar.Text = "&Cancelar";
 
-                    _btnPictureBox1 = string.Format("{0}\\Resources\\ESP\\img1.png", dir);
-                    _btnPictureBox2 = string.Format("{0}\\Resources\\ESP\\img2.png", dir);
+                    _btnPictureBox1 = string.Format("{0}/Resources/ESP/img1.png", dir);
+                    _btnPictureBox2 = string.Format("{0}/Resources/ESP/img2.png", dir);
 
                     pictureBox1.BackgroundImage = Image.FromFile(_btnPictureBox1);
                     pictureBox2.BackgroundImage = Image.FromFile(_btnPictureBox2);
@@ -136,8 +136,8 @@ namespace SerialComm {
                     btnAceptar.Text = "&Accept";
                     btnCancelar.Text = "&Cancel";
 
-                    _btnPictureBox1 = string.Format("{0}\\Resources\\ING\\img1.png", dir);
-                    _btnPictureBox2 = string.Format("{0}\\Resources\\ING\\img2.png", dir);
+                    _btnPictureBox1 = string.Format("{0}/Resources/ING/img1.png", dir);
+                    _btnPictureBox2 = string.Format("{0}/Resources/ING/img2.png", dir);
 
                     pictureBox1.BackgroundImage = Image.FromFile(_btnPictureBox1);
                     pictureBox2.BackgroundImage = Image.FromFile(_btnPictureBox2);
@@ -160,8 +160,8 @@ namespace SerialComm {
                     btnAceptar.Text = "&Aceitar";
                     btnCancelar.Text = "&Cancelar";
 
-                    _btnPictureBox1 = string.Format("{0}\\Resources\\POR\\img1.png", dir);
-                    _btnPictureBox2 = string.Format("{0}\\Resources\\POR\\img2.png", dir);
+                    _btnPictureBox1 = string.Format("{0}/Resources/POR/img1.png", dir);
+                    _btnPictureBox2 = string.Format("{0}/Resources/POR/img2.png", dir);
 
                     pictureBox1.BackgroundImage = Image.FromFile(_btnPictureBox1);
                     pictureBox2.BackgroundImage = Image.FromFile(_btnPictureBox2);

@@ -57,12 +57,12 @@ namespace SerialComm
             switch (intEmpresa)
             {
                 case 1:
-                    imgbackfile1 = string.Format("{0}\\Resources\\Zenrenor\\fondo1bitmap1.bmp", strExeFilePath);
-                    imgbackfile2 = string.Format("{0}\\Resources\\Zenrenor\\Imagen2.ico", strExeFilePath);
+                    imgbackfile1 = string.Format("{0}/Resources/Zenrenor/fondo1bitmap1.bmp", strExeFilePath);
+                    imgbackfile2 = string.Format("{0}/Resources/Zenrenor/Imagen2.ico", strExeFilePath);
                     break;
                 case 2:
-                    imgbackfile1 = string.Format("{0}\\Resources\\Taltalia\\background.png", strExeFilePath);
-                    imgbackfile2 = string.Format("{0}\\Resources\\Taltalia\\icon.ico", strExeFilePath);
+                    imgbackfile1 = string.Format("{0}/Resources/Taltalia/background.png", strExeFilePath);
+                    imgbackfile2 = string.Format("{0}/Resources/Taltalia/icon.ico", strExeFilePath);
                     break;
             }
 
@@ -119,26 +119,26 @@ namespace SerialComm
             {
                 case 1:
                     //Español
-                    _btnCOnfigurationSerial = string.Format("{0}\\Resources\\ESP\\boton1_noClick.png", strExeFilePath);
-                    _btnCOnfiguration = string.Format("{0}\\Resources\\ESP\\boton2_noClick.png", strExeFilePath);
-                    _btnConect = string.Format("{0}\\Resources\\ESP\\botonC_noClick.png", strExeFilePath);
-                    _btnEnviar = string.Format("{0}\\Resources\\ESP\\boton3_noClick.png", strExeFilePath);
+                    _btnCOnfigurationSerial = string.Format("{0}/Resources/ESP/boton1_noClick.png", strExeFilePath);
+                    _btnCOnfiguration = string.Format("{0}/Resources/ESP/boton2_noClick.png", strExeFilePath);
+                    _btnConect = string.Format("{0}/Resources/ESP/botonC_noClick.png", strExeFilePath);
+                    _btnEnviar = string.Format("{0}/Resources/ESP/boton3_noClick.png", strExeFilePath);
                     lblConectar.Text = "Conectar";
                     break;
                 case 2:
                     //Ingles
-                    _btnCOnfigurationSerial = string.Format("{0}\\Resources\\ING\\boton1_noClick.png", strExeFilePath);
-                    _btnCOnfiguration = string.Format("{0}\\Resources\\ING\\boton2_noClick.png", strExeFilePath);
-                    _btnConect = string.Format("{0}\\Resources\\ING\\botonC_noClick.png", strExeFilePath);
-                    _btnEnviar = string.Format("{0}\\Resources\\ING\\boton3_noClick.png", strExeFilePath);
+                    _btnCOnfigurationSerial = string.Format("{0}/Resources/ING/boton1_noClick.png", strExeFilePath);
+                    _btnCOnfiguration = string.Format("{0}/Resources/ING/boton2_noClick.png", strExeFilePath);
+                    _btnConect = string.Format("{0}/Resources/ING/botonC_noClick.png", strExeFilePath);
+                    _btnEnviar = string.Format("{0}/Resources/ING/boton3_noClick.png", strExeFilePath);
                     lblConectar.Text = "Connect";
                     break;
                 case 3:
                     //Portugues
-                    _btnCOnfigurationSerial = string.Format("{0}\\Resources\\POR\\boton1_noClick.png", strExeFilePath);
-                    _btnCOnfiguration = string.Format("{0}\\Resources\\POR\\boton2_noClick.png", strExeFilePath);
-                    _btnConect = string.Format("{0}\\Resources\\POR\\botonC_noClick.png", strExeFilePath);
-                    _btnEnviar = string.Format("{0}\\Resources\\POR\\boton3_noClick.png", strExeFilePath);
+                    _btnCOnfigurationSerial = string.Format("{0}/Resources/POR/boton1_noClick.png", strExeFilePath);
+                    _btnCOnfiguration = string.Format("{0}/Resources/POR/boton2_noClick.png", strExeFilePath);
+                    _btnConect = string.Format("{0}/Resources/POR/botonC_noClick.png", strExeFilePath);
+                    _btnEnviar = string.Format("{0}/Resources/POR/boton3_noClick.png", strExeFilePath);
                     lblConectar.Text = "Ligar";
                     break;
 
@@ -913,13 +913,13 @@ namespace SerialComm
                     switch (intIdioma)
                     {
                         case 1:
-                            _btnConect = string.Format("{0}\\Resources\\ESP\\boton3_noClick.png", strExeFilePath);
+                            _btnConect = string.Format("{0}/Resources/ESP/boton3_noClick.png", strExeFilePath);
                             break;
                         case 2:
-                            _btnConect = string.Format("{0}\\Resources\\ING\\boton3_noClick.png", strExeFilePath);
+                            _btnConect = string.Format("{0}/Resources/ING/boton3_noClick.png", strExeFilePath);
                             break;
                         case 3:
-                            _btnConect = string.Format("{0}\\Resources\\POR\\boton3_noClick.png", strExeFilePath);
+                            _btnConect = string.Format("{0}/Resources/POR/boton3_noClick.png", strExeFilePath);
                             break;
                     }
                     btnSend.BackgroundImage = Image.FromFile(_btnConect);
@@ -970,13 +970,13 @@ namespace SerialComm
                 switch (intIdioma)
                 {
                     case 1:
-                        _btnConect = string.Format("{0}\\Resources\\ESP\\botonC_Click.png", strExeFilePath);
+                        _btnConect = string.Format("{0}/Resources/ESP/botonC_Click.png", strExeFilePath);
                         break;
                     case 2:
-                        _btnConect = string.Format("{0}\\Resources\\ING\\botonC_Click.png", strExeFilePath);
+                        _btnConect = string.Format("{0}/Resources/ING/botonC_Click.png", strExeFilePath);
                         break;
                     case 3:
-                        _btnConect = string.Format("{0}\\Resources\\POR\\botonC_Click.png", strExeFilePath);
+                        _btnConect = string.Format("{0}/Resources/POR/botonC_Click.png", strExeFilePath);
                         break;
                 }
                 btnConectar.BackgroundImage = Image.FromFile(_btnConect);
@@ -984,15 +984,15 @@ namespace SerialComm
                 {
                     case 1:
                         lblConectar.Text = "Desconectar";
-                        _btnCOnfigurationSerial = string.Format("{0}\\Resources\\ESP\\boton1_noClick_noEnable.png", strExeFilePath);
+                        _btnCOnfigurationSerial = string.Format("{0}/Resources/ESP/boton1_noClick_noEnable.png", strExeFilePath);
                         break;
                     case 2:
                         lblConectar.Text = "Disconnect";
-                        _btnCOnfigurationSerial = string.Format("{0}\\Resources\\ING\\boton1_noClick_noEnable.png", strExeFilePath);
+                        _btnCOnfigurationSerial = string.Format("{0}/Resources/ING/boton1_noClick_noEnable.png", strExeFilePath);
                         break;
                     case 3:
                         lblConectar.Text = "desconectar";
-                        _btnCOnfigurationSerial = string.Format("{0}\\Resources\\POR\\boton1_noClick_noEnable.png", strExeFilePath);
+                        _btnCOnfigurationSerial = string.Format("{0}/Resources/POR/boton1_noClick_noEnable.png", strExeFilePath);
                         break;
                 }
                 btnSend.Enabled = true;
@@ -1009,13 +1009,13 @@ namespace SerialComm
                     switch (intIdioma)
                     {
                         case 1:
-                            _btnEnviar = string.Format("{0}\\Resources\\ESP\\boton3_noClick.png", strExeFilePath);
+                            _btnEnviar = string.Format("{0}/Resources/ESP/boton3_noClick.png", strExeFilePath);
                             break;
                         case 2:
-                            _btnEnviar = string.Format("{0}\\Resources\\ING\\boton3_noClick.png", strExeFilePath);
+                            _btnEnviar = string.Format("{0}/Resources/ING/boton3_noClick.png", strExeFilePath);
                             break;
                         case 3:
-                            _btnEnviar = string.Format("{0}\\Resources\\POR\\boton3_noClick.png", strExeFilePath);
+                            _btnEnviar = string.Format("{0}/Resources/POR/boton3_noClick.png", strExeFilePath);
                             break;
                     }
                     btnSend.BackgroundImage = Image.FromFile(_btnEnviar);
@@ -1025,13 +1025,13 @@ namespace SerialComm
                     switch (intIdioma)
                     {
                         case 1:
-                            _btnEnviar = string.Format("{0}\\Resources\\ESP\\boton5_empezar.png", strExeFilePath);
+                            _btnEnviar = string.Format("{0}/Resources/ESP/boton5_empezar.png", strExeFilePath);
                             break;
                         case 2:
-                            _btnEnviar = string.Format("{0}\\Resources\\ING\\boton5_empezar.png", strExeFilePath);
+                            _btnEnviar = string.Format("{0}/Resources/ING/boton5_empezar.png", strExeFilePath);
                             break;
                         case 3:
-                            _btnEnviar = string.Format("{0}\\Resources\\POR\\boton5_empezar.png", strExeFilePath);
+                            _btnEnviar = string.Format("{0}/Resources/POR/boton5_empezar.png", strExeFilePath);
                             break;
                     }
                     btnSend.BackgroundImage = Image.FromFile(_btnEnviar);
@@ -1077,15 +1077,15 @@ namespace SerialComm
                 switch (intIdioma)
                 {
                     case 1:
-                        _btnConect = string.Format("{0}\\Resources\\ESP\\botonC_noClick.png", strExeFilePath);
+                        _btnConect = string.Format("{0}/Resources/ESP/botonC_noClick.png", strExeFilePath);
                         lblConectar.Text = "Conectar";
                         break;
                     case 2:
-                        _btnConect = string.Format("{0}\\Resources\\ING\\botonC_noClick.png", strExeFilePath);
+                        _btnConect = string.Format("{0}/Resources/ING/botonC_noClick.png", strExeFilePath);
                         lblConectar.Text = "Connect";
                         break;
                     case 3:
-                        _btnConect = string.Format("{0}\\Resources\\POR\\botonC_noClick.png", strExeFilePath);
+                        _btnConect = string.Format("{0}/Resources/POR/botonC_noClick.png", strExeFilePath);
                         lblConectar.Text = "Ligar";
                         break;
 
@@ -1095,13 +1095,13 @@ namespace SerialComm
                 switch (intIdioma)
                 {
                     case 1:
-                        _btnCOnfigurationSerial = string.Format("{0}\\Resources\\ESP\\boton1_noClick.png", strExeFilePath);
+                        _btnCOnfigurationSerial = string.Format("{0}/Resources/ESP/boton1_noClick.png", strExeFilePath);
                         break;
                     case 2:
-                        _btnCOnfigurationSerial = string.Format("{0}\\Resources\\ING\\boton1_noClick.png", strExeFilePath);
+                        _btnCOnfigurationSerial = string.Format("{0}/Resources/ING/boton1_noClick.png", strExeFilePath);
                         break;
                     case 3:
-                        _btnCOnfigurationSerial = string.Format("{0}\\Resources\\POR\\boton1_noClick.png", strExeFilePath);
+                        _btnCOnfigurationSerial = string.Format("{0}/Resources/POR/boton1_noClick.png", strExeFilePath);
                         break;
                 }
                 btnConfigSerialPort.BackgroundImage = Image.FromFile(_btnCOnfigurationSerial);
@@ -1115,13 +1115,13 @@ namespace SerialComm
                     switch (intIdioma)
                     {
                         case 1:
-                            _btnEnviar = string.Format("{0}\\Resources\\ESP\\boton3_noClick_noEnabled.png", strExeFilePath);
+                            _btnEnviar = string.Format("{0}/Resources/ESP/boton3_noClick_noEnabled.png", strExeFilePath);
                             break;
                         case 2:
-                            _btnEnviar = string.Format("{0}\\Resources\\ING\\boton3_noClick_noEnabled.png", strExeFilePath);
+                            _btnEnviar = string.Format("{0}/Resources/ING/boton3_noClick_noEnabled.png", strExeFilePath);
                             break;
                         case 3:
-                            _btnEnviar = string.Format("{0}\\Resources\\POR\\boton3_noClick_noEnabled.png", strExeFilePath);
+                            _btnEnviar = string.Format("{0}/Resources/POR/boton3_noClick_noEnabled.png", strExeFilePath);
                             break;
                     }
                     btnSend.BackgroundImage = Image.FromFile(_btnEnviar);
@@ -1131,13 +1131,13 @@ namespace SerialComm
                     switch (intIdioma)
                     {
                         case 1:
-                            _btnEnviar = string.Format("{0}\\Resources\\ESP\\boton5_empezar_noEnabled.png", strExeFilePath);
+                            _btnEnviar = string.Format("{0}/Resources/ESP/boton5_empezar_noEnabled.png", strExeFilePath);
                             break;
                         case 2:
-                            _btnEnviar = string.Format("{0}\\Resources\\ING\\boton5_empezar_noEnabled.png", strExeFilePath);
+                            _btnEnviar = string.Format("{0}/Resources/ING/boton5_empezar_noEnabled.png", strExeFilePath);
                             break;
                         case 3:
-                            _btnEnviar = string.Format("{0}\\Resources\\POR\\boton5_empezar_noEnabled.png", strExeFilePath);
+                            _btnEnviar = string.Format("{0}/Resources/POR/boton5_empezar_noEnabled.png", strExeFilePath);
                             break;
                     }
                     btnSend.BackgroundImage = Image.FromFile(_btnEnviar);
@@ -1169,13 +1169,13 @@ namespace SerialComm
                     switch (intIdioma)
                     {
                         case 1:
-                            _btnEnviar = string.Format("{0}\\Resources\\ESP\\boton5_detener.png", strExeFilePath);
+                            _btnEnviar = string.Format("{0}/Resources/ESP/boton5_detener.png", strExeFilePath);
                             break;
                         case 2:
-                            _btnEnviar = string.Format("{0}\\Resources\\ING\\boton5_detener.png", strExeFilePath);
+                            _btnEnviar = string.Format("{0}/Resources/ING/boton5_detener.png", strExeFilePath);
                             break;
                         case 3:
-                            _btnEnviar = string.Format("{0}\\Resources\\POR\\boton5_detener.png", strExeFilePath);
+                            _btnEnviar = string.Format("{0}/Resources/POR/boton5_detener.png", strExeFilePath);
                             break;
                     }
                     btnSend.BackgroundImage = Image.FromFile(_btnEnviar);
@@ -1184,13 +1184,13 @@ namespace SerialComm
                     switch (intIdioma)
                     {
                         case 1:
-                            _btnConect = string.Format("{0}\\Resources\\ESP\\botonC_noEnabled.png", strExeFilePath);
+                            _btnConect = string.Format("{0}/Resources/ESP/botonC_noEnabled.png", strExeFilePath);
                             break;
                         case 2:
-                            _btnConect = string.Format("{0}\\Resources\\ING\\botonC_noEnabled.png", strExeFilePath);
+                            _btnConect = string.Format("{0}/Resources/ING/botonC_noEnabled.png", strExeFilePath);
                             break;
                         case 3:
-                            _btnConect = string.Format("{0}\\Resources\\POR\\botonC_noEnabled.png", strExeFilePath);
+                            _btnConect = string.Format("{0}/Resources/POR/botonC_noEnabled.png", strExeFilePath);
                             break;
                     }
                     btnConectar.BackgroundImage = Image.FromFile(_btnConect);
@@ -1220,13 +1220,13 @@ namespace SerialComm
                     switch (intIdioma)
                     {
                         case 1:
-                            _btnEnviar = string.Format("{0}\\Resources\\ESP\\boton5_empezar.png", strExeFilePath);
+                            _btnEnviar = string.Format("{0}/Resources/ESP/boton5_empezar.png", strExeFilePath);
                             break;
                         case 2:
-                            _btnEnviar = string.Format("{0}\\Resources\\ING\\boton5_empezar.png", strExeFilePath);
+                            _btnEnviar = string.Format("{0}/Resources/ING/boton5_empezar.png", strExeFilePath);
                             break;
                         case 3:
-                            _btnEnviar = string.Format("{0}\\Resources\\POR\\boton5_empezar.png", strExeFilePath);
+                            _btnEnviar = string.Format("{0}/Resources/POR/boton5_empezar.png", strExeFilePath);
                             break;
                     }
                     btnSend.BackgroundImage = Image.FromFile(_btnEnviar);
@@ -1234,26 +1234,26 @@ namespace SerialComm
                     switch (intIdioma)
                     {
                         case 1:
-                            _btnCOnfiguration = string.Format("{0}\\Resources\\ESP\\boton2_noClick.png", strExeFilePath);
+                            _btnCOnfiguration = string.Format("{0}/Resources/ESP/boton2_noClick.png", strExeFilePath);
                             break;
                         case 2:
-                            _btnCOnfiguration = string.Format("{0}\\Resources\\ING\\boton2_noClick.png", strExeFilePath);
+                            _btnCOnfiguration = string.Format("{0}/Resources/ING/boton2_noClick.png", strExeFilePath);
                             break;
                         case 3:
-                            _btnCOnfiguration = string.Format("{0}\\Resources\\POR\\boton2_noClick.png", strExeFilePath);
+                            _btnCOnfiguration = string.Format("{0}/Resources/POR/boton2_noClick.png", strExeFilePath);
                             break;
                     }
                     btnConfigSendControl.BackgroundImage = Image.FromFile(_btnCOnfiguration);
                     switch (intIdioma)
                     {
                         case 1:
-                            _btnConect = string.Format("{0}\\Resources\\ESP\\botonC_Click.png", strExeFilePath);
+                            _btnConect = string.Format("{0}/Resources/ESP/botonC_Click.png", strExeFilePath);
                             break;
                         case 2:
-                            _btnConect = string.Format("{0}\\Resources\\ING\\botonC_Click.png", strExeFilePath);
+                            _btnConect = string.Format("{0}/Resources/ING/botonC_Click.png", strExeFilePath);
                             break;
                         case 3:
-                            _btnConect = string.Format("{0}\\Resources\\POR\\botonC_Click.png", strExeFilePath);
+                            _btnConect = string.Format("{0}/Resources/POR/botonC_Click.png", strExeFilePath);
                             break;
                     }
                     btnConectar.BackgroundImage = Image.FromFile(_btnConect);
@@ -1336,15 +1336,15 @@ namespace SerialComm
                 switch (intIdioma)
                 {
                     case 1:
-                        _btnConect = string.Format("{0}\\Resources\\ESP\\botonC_noClick.png", strExeFilePath);
+                        _btnConect = string.Format("{0}/Resources/ESP/botonC_noClick.png", strExeFilePath);
                         lblConectar.Text = "Conectar";
                         break;
                     case 2:
-                        _btnConect = string.Format("{0}\\Resources\\ING\\botonC_noClick.png", strExeFilePath);
+                        _btnConect = string.Format("{0}/Resources/ING/botonC_noClick.png", strExeFilePath);
                         lblConectar.Text = "Connect";
                         break;
                     case 3:
-                        _btnConect = string.Format("{0}\\Resources\\POR\\botonC_noClick.png", strExeFilePath);
+                        _btnConect = string.Format("{0}/Resources/POR/botonC_noClick.png", strExeFilePath);
                         lblConectar.Text = "Ligar";
                         break;
                 }
