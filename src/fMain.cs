@@ -163,12 +163,12 @@ namespace SerialComm
             {
                 timer2.Stop();
                 // bCloseProgramm tells the reading thread the port is being closed on purpose. It
-                // is cleared only if Close succeeds.
+                // stays set until the next connect clears it, so the reading thread's error from
+                // this close is not taken for a lost port.
                 bCloseProgramm = true;
                 try
                 {
                     puertoSerie.Close();
-                    bCloseProgramm = false;
                 }
                 catch (Exception Ex)
                 {
@@ -376,7 +376,11 @@ namespace SerialComm
                     // ReadByte blocks until a byte arrives. Each byte restarts the 50 ms timer2
                     // and clears bEndRxData, so a reading is handled only after 50 ms with no new
                     // byte, and the continuous sender holds off while bytes are still arriving.
-                    iByte = Convert.ToByte(puertoSerie.ReadByte());
+                    // -1 is the end of the stream, what a hung-up port reads (an unplugged device
+                    // under Linux): the device went away, as the IOException below says.
+                    int iRead = puertoSerie.ReadByte();
+                    if (iRead < 0) throw new IOException();
+                    iByte = Convert.ToByte(iRead);
                     vstartTimerR();
                     bEndRxData = false;
                 }

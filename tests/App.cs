@@ -22,7 +22,7 @@ namespace SerialComm.Tests
             ui = new Thread(() => typeof(fMain).Assembly.EntryPoint.Invoke(null, null));
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
-            Main = Wait(() => Application.OpenForms.OfType<fMain>().FirstOrDefault(f => f.IsHandleCreated && f.Visible));
+            Main = Wait(() => Application.OpenForms.OfType<fMain>().FirstOrDefault(f => f.InvokeRequired && f.Visible));
         }
 
         public T Get<T>(object form, string field)
@@ -65,6 +65,24 @@ namespace SerialComm.Tests
         public void Settle()
         {
             Assert.True(pressed.AsyncWaitHandle.WaitOne(10000));
+        }
+
+        /// <summary>Chooses the port in the port dialog, as a user does, and accepts.</summary>
+        public void ChoosePort(string port)
+        {
+            Press("btnConfigSerialPort");
+            fConfigSerialPort dialog = Dialog<fConfigSerialPort>();
+            Do(() =>
+            {
+                dialog.cbbPuerto.SelectedItem = port;
+                dialog.btnAceptar.PerformClick();
+            });
+            Settle();
+        }
+
+        public string Text(string control)
+        {
+            return Do(() => Get<Control>(control).Text);
         }
 
         public T Dialog<T>() where T : Form

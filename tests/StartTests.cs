@@ -17,7 +17,7 @@ namespace SerialComm.Tests
         {
             public string[] Read()
             {
-                fMain main = App.Wait(() => Application.OpenForms.OfType<fMain>().FirstOrDefault(f => f.IsHandleCreated && f.Visible));
+                fMain main = App.Wait(() => Application.OpenForms.OfType<fMain>().FirstOrDefault(f => f.InvokeRequired && f.Visible));
                 return (string[])main.Invoke(new Func<string[]>(() =>
                 {
                     Func<string, Control> field = name => (Control)typeof(fMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
