@@ -80,6 +80,27 @@ namespace SerialComm.Tests
             Settle();
         }
 
+        /// <summary>Opens the send settings, chooses continuous mode at the given rate and lines, and accepts.</summary>
+        public void ChooseContinuous(string samples, int lines)
+        {
+            Press("btnConfigSendControl");
+            fConfigSendControl dialog = Dialog<fConfigSendControl>();
+            Do(() =>
+            {
+                Get<RadioButton>(dialog, "radioButton2").PerformClick();
+                dialog.txIntervalo.Text = samples;
+                Get<ComboBox>(dialog, "cbbLineas").SelectedIndex = lines;
+                dialog.btnAceptar.PerformClick();
+            });
+            Settle();
+        }
+
+        /// <summary>Raises a control's Click as a mouse click does (a CheckBox toggles first).</summary>
+        public void ClickOn(Control control)
+        {
+            Do(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty }));
+        }
+
         public string Text(string control)
         {
             return Do(() => Get<Control>(control).Text);
