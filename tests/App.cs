@@ -21,6 +21,7 @@ namespace SerialComm.Tests
         {
             ui = new Thread(() => typeof(fMain).Assembly.EntryPoint.Invoke(null, null));
             ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
             ui.Start();
             Main = Wait(() => Application.OpenForms.OfType<fMain>().FirstOrDefault(f => f.InvokeRequired && f.Visible));
         }

@@ -14,25 +14,25 @@ namespace SerialComm.Tests
             Settings.Default.Reset();
             string sysfs = Path.Combine(Path.GetTempPath(), "sysfs-" + Guid.NewGuid());
             Environment.SetEnvironmentVariable("SERIALCOMM_SYSFS", sysfs);
-            using (App app = new App())
+            App app = new App();
+            using (new Scale("12.5", "--sysfs " + sysfs))
             {
-                using (new Scale("12.5", "--sysfs " + sysfs))
-                {
-                    app.ChoosePort(Scale.Port);
-                    app.ChooseContinuous("120", 0);
-                    app.Click("btnConectar");
-                    app.Click("btnSend");
-                    App.Until(() => ClassAsciiHex.ssAscii == "PESO 12.50 kg\r");
-                }
-                App.Until(() => !app.Main.puertoSerie.IsOpen);
-                Assert.EndsWith("No conectado", app.Do(() => app.Main.lblStatus.Text));
-                Assert.True(app.Do(() => app.Get<Button>("btnConectar").Enabled));
+                app.ChoosePort(Scale.Port);
+                app.ChooseContinuous("120", 0);
+                app.Click("btnConectar");
+                app.Click("btnSend");
+                App.Until(() => app.Text("lbltest").Contains("PESO 12.50 kg"));
+            }
+            App.Until(() => !app.Main.puertoSerie.IsOpen);
+            Assert.EndsWith("No conectado", app.Do(() => app.Main.lblStatus.Text));
+            Assert.True(app.Do(() => app.Get<Button>("btnConectar").Enabled));
 
-                using (new Scale("4.5", "--sysfs " + sysfs))
-                {
-                    App.Until(() => app.Do(() => app.Main.lblStatus.Text) == Scale.Port + " Conectado");
-                    Assert.True(app.Do(() => app.Main.btnSend.Enabled));
-                }
+            // The window closes before the scale stops again.
+            using (new Scale("4.5", "--sysfs " + sysfs))
+            using (app)
+            {
+                App.Until(() => app.Do(() => app.Main.lblStatus.Text) == Scale.Port + " Conectado");
+                Assert.True(app.Do(() => app.Main.btnSend.Enabled));
             }
         }
     }
