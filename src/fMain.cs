@@ -163,12 +163,12 @@ namespace SerialComm
             {
                 timer2.Stop();
                 // bCloseProgramm tells the reading thread the port is being closed on purpose. It
-                // stays set until the next connect clears it, so the reading thread's error from
-                // this close is not taken for a lost port.
+                // is cleared only if Close succeeds.
                 bCloseProgramm = true;
                 try
                 {
                     puertoSerie.Close();
+                    bCloseProgramm = false;
                 }
                 catch (Exception Ex)
                 {

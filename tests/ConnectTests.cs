@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 using SerialComm.Properties;
 using Xunit;
@@ -21,6 +22,8 @@ namespace SerialComm.Tests
                 Assert.True(app.Do(() => app.Main.btnSend.Enabled));
 
                 app.Click("btnConectar");
+                // Nor does the reading thread take this close for a lost port afterwards.
+                Thread.Sleep(500);
                 Assert.Equal(Scale.Port + " No conectado", app.Do(() => app.Main.lblStatus.Text));
                 Assert.False(app.Main.puertoSerie.IsOpen);
                 Assert.False(app.Do(() => app.Main.btnSend.Enabled));
