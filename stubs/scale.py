@@ -1,14 +1,15 @@
 #!/usr/bin/env python3
 """Stand-in for the weighing scale: a pseudo-terminal whose slave end is linked at a port name that
 SerialPort.GetPortNames() lists on Linux. Each control character it receives is answered with one
-reading: STX, "PESO <weight> kg", CR, ETX. A number written on standard input is the new weight.
-With --sysfs DIR it lays out its USB device (VID 0483, PID 5740) under DIR, as sysfs shows it, for
-the System.Management stand-in. Ctrl-C or SIGTERM removes the link and the device, as an unplugged
-scale leaves the port list.
+reading: STX, "PESO <weight> kg", CR, ETX. A number written on standard input is the new weight,
+echoed once set. With --sysfs DIR it lays out its USB device (VID 0483, PID 5740) under DIR, as
+sysfs shows it, for the System.Management stand-in. Ctrl-C or SIGTERM hangs up the port and removes
+the link and the device, as an unplugged scale leaves the port list.
 
 Usage: python3 stubs/scale.py [--port /dev/ttyACM0] [--char P] [--sysfs DIR] [weight]
 """
 import argparse
+import fcntl
 import os
 import select
 import shutil
@@ -46,6 +47,9 @@ if args.sysfs:
 
 
 def stop(*_):
+    # Hung up first, as the driver of an unplugged USB device hangs up its tty: a reader of the
+    # port then reads the end of the stream.
+    fcntl.ioctl(slave, 0x5437)  # TIOCVHANGUP
     os.remove(args.port)
     if device:
         shutil.rmtree(device)
@@ -67,6 +71,7 @@ while True:
                 inputs.remove(sys.stdin)
             elif line.strip():
                 weight = float(line)
+                print("weight %.2f" % weight, flush=True)
         else:
             for byte in os.read(master, 1024):
                 if chr(byte) == args.char:

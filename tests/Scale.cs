@@ -26,6 +26,8 @@ namespace SerialComm.Tests
         {
             process.StandardInput.WriteLine(weight);
             process.StandardInput.Flush();
+            // Echoed once set, so a control character sent after this gets the new weight.
+            process.StandardOutput.ReadLine();
         }
 
         /// <summary>Stops the scale as Ctrl-C does: it removes its port, as an unplugged scale.</summary>
