@@ -341,6 +341,7 @@ namespace SerialComm {
                 }
                 ClassConfigSend.bSendContinuo = false;
                 ClassConfigSend.cCaractercontrol = Convert.ToChar(this.tbxComando1.Text);
+                ClassConfigSend.iLineas = cbbLineas.SelectedIndex;
                 base.Close();
                 return;
             }

@@ -34,6 +34,7 @@ namespace SerialComm
         public string _btnConect = "";
         public string _btnEnviar = "";
         private string sDataLogger = "";
+        private bool bInit = false;
 
         private FileStream FileLogger;
         private string sDataSerial = "";
@@ -201,6 +202,7 @@ namespace SerialComm
                 try
                 {
                     puertoSerie.Open();
+                    puertoSerie.ErrorReceived -= new SerialErrorReceivedEventHandler(vErrorReceived_Serial);
                     puertoSerie.ErrorReceived += new SerialErrorReceivedEventHandler(vErrorReceived_Serial);
                 }
                 catch (Exception ex)
@@ -367,7 +369,7 @@ namespace SerialComm
         {
             byte iByte = 0;
             Work = true;
-            bool bInit = false;
+            bInit = false;
             while (Work)
             {
 
@@ -394,6 +396,7 @@ namespace SerialComm
                         Console.WriteLine("1 - Port CLose (InvalidOperationException) -> " + MethodBase.GetCurrentMethod().Name);
                         return;
                     }
+                    continue;
                 }
                 catch (TimeoutException)
                 {
@@ -402,6 +405,7 @@ namespace SerialComm
                         Console.WriteLine("2 - Port Close (TimeoutException) -> " + MethodBase.GetCurrentMethod().Name);
                         return;
                     }
+                    continue;
                 }
                 catch (IOException)
                 {
@@ -460,8 +464,16 @@ namespace SerialComm
                         else if (bInit && iByte == 3)
                         {
                             // Byte 3 writes the record as timestamp, tab, record, tab, control
-                            // character.
-                            File.AppendAllText(sPathSaveFile, DateTime.Now + "\t" + sDataLogger + "\t" + ClassConfigSend.cCaractercontrol + Environment.NewLine);
+                            // character. A log that cannot be written loses the record, not the
+                            // reading thread.
+                            try
+                            {
+                                File.AppendAllText(sPathSaveFile, DateTime.Now + "\t" + sDataLogger + "\t" + ClassConfigSend.cCaractercontrol + Environment.NewLine);
+                            }
+                            catch (Exception ex)
+                            {
+                                Console.WriteLine("Error Guardando Archivo -> " + ex.Message);
+                            }
                         }
                     }
                 }
@@ -796,7 +808,9 @@ namespace SerialComm
             }
             vUpdatelbltest(sData, i);
 
-            if (sPathSaveFile != "")
+            // Framed records (bytes 2 and 3) are logged by the reading thread, so only unframed
+            // readings are logged here.
+            if (sPathSaveFile != "" && !bInit)
             {
                 //guardar datos
                 //quitar los caracteres de start stop
@@ -811,7 +825,14 @@ namespace SerialComm
                         ss += caux[t].ToString();
                     }
                 }
-                File.AppendAllText(sPathSaveFile, DateTime.Now + "\t" + ss + "\t" + ClassConfigSend.cCaractercontrol + Environment.NewLine);
+                try
+                {
+                    File.AppendAllText(sPathSaveFile, DateTime.Now + "\t" + ss + "\t" + ClassConfigSend.cCaractercontrol + Environment.NewLine);
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine("Error Guardando Archivo -> " + ex.Message);
+                }
             }
             if (bViewAsciiHex)
             {
@@ -1359,6 +1380,12 @@ namespace SerialComm
 
         private void btnAsciiHex_Click(object sender, EventArgs e)
         {
+            // Closed by the system rather than hidden, the window is disposed: a new one is made.
+            if (mfValores.IsDisposed)
+            {
+                mfValores = new fValores();
+                mfValores.FormClosed += new FormClosedEventHandler(mymfValores_close);
+            }
             bViewAsciiHex = true;
             mfValores.Visible = true;
         }
@@ -1397,6 +1424,7 @@ namespace SerialComm
                 btnSaveAs.Visible = false;
                 lblPathSaveFile.Visible = false;
                 chkEnableSaveAs.Checked = false;
+                sPathSaveFile = "";
             }
         }
 

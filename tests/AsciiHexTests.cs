@@ -34,6 +34,11 @@ namespace SerialComm.Tests
 
                 app.Do(() => app.Get<Button>(window, "btnSalir").PerformClick());
                 Assert.False(app.Do(() => window.Visible));
+
+                // Closed by the system (Alt+F4), the window opens again on the next click.
+                app.Do(() => window.Close());
+                app.Click("btnAsciiHex");
+                Assert.True(app.Do(() => app.Get<fValores>("mfValores").Visible));
             }
         }
     }

@@ -29,6 +29,25 @@ namespace SerialComm.Tests
         }
 
         [Fact]
+        public void SingleModeKeepsTheLinesChosen()
+        {
+            Settings.Default.Reset();
+            using (App app = new App())
+            {
+                app.Press("btnConfigSendControl");
+                fConfigSendControl dialog = app.Dialog<fConfigSendControl>();
+                app.Do(() =>
+                {
+                    app.Get<ComboBox>(dialog, "cbbLineas").SelectedIndex = 2;
+                    dialog.btnAceptar.PerformClick();
+                });
+                app.Settle();
+                Assert.Equal(2, ClassConfigSend.iLineas);
+                Assert.Equal(2, Settings.Default.iLineas);
+            }
+        }
+
+        [Fact]
         public void TheDialogWarnsAndStaysOpenOnAnEmptyCharacterLettersOrAnOutOfRangeRate()
         {
             Settings.Default.Reset();
