@@ -134,7 +134,7 @@ namespace SerialComm
             this.btnConectar.TabIndex = 38;
             this.btnConectar.UseVisualStyleBackColor = false;
             this.btnConectar.Click += new System.EventHandler(this.btnConectar_Click);
-            this.btnConectar.MouseHover += new System.EventHandler(this.button5_MouseHover);
+            this.btnConectar.MouseHover += new System.EventHandler(this.btnConectar_MouseHover);
             // 
             // lblConectar
             // 
@@ -163,7 +163,7 @@ namespace SerialComm
             this.lblTitle.Size = new System.Drawing.Size(247, 51);
             this.lblTitle.TabIndex = 51;
             this.lblTitle.Text = "Viewer v1.1";
-            this.lblTitle.Click += new System.EventHandler(this.label1_Click);
+            this.lblTitle.Click += new System.EventHandler(this.lblTitle_Click);
             // 
             // lbltest
             // 
@@ -189,7 +189,7 @@ namespace SerialComm
             this.btnSaveAs.Text = "Guardar Archivo Como...";
             this.btnSaveAs.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnSaveAs.UseVisualStyleBackColor = true;
-            this.btnSaveAs.Click += new System.EventHandler(this.button1_Click);
+            this.btnSaveAs.Click += new System.EventHandler(this.btnSaveAs_Click);
             // 
             // lblPathSaveFile
             // 
@@ -296,8 +296,8 @@ namespace SerialComm
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Viewer 1.1";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.fMain_FormClosing);
+            this.Load += new System.EventHandler(this.fMain_Load);
             this.statusStrip1.ResumeLayout(false);
             this.statusStrip1.PerformLayout();
             this.ResumeLayout(false);

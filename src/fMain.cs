@@ -914,11 +914,11 @@ namespace SerialComm
         }
 
         #region CONTROLES------------------------------
-        private void button5_MouseHover(object sender, EventArgs e)
+        private void btnConectar_MouseHover(object sender, EventArgs e)
         {
             ToolTip1.SetToolTip(btnConectar, "Conectar/Desconectar");
         }
-        private void Form1_Load(object sender, EventArgs e)
+        private void fMain_Load(object sender, EventArgs e)
         {
         }
         private void mymfConfigSendControl_close(object sender, FormClosedEventArgs e)
@@ -1395,7 +1395,7 @@ namespace SerialComm
             bViewAsciiHex = false;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnSaveAs_Click(object sender, EventArgs e)
         {
             SaveFileDialog sf = new SaveFileDialog();
             sf.Filter = "Text File|*.txt";
@@ -1472,13 +1472,13 @@ namespace SerialComm
             }
         }
 
-        private void label1_Click(object sender, EventArgs e)
+        private void lblTitle_Click(object sender, EventArgs e)
         {
             // Shows a fixed sample in the two-line font size.
             vUpdatelbltest("2.10",2);
         }
 
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void fMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Set first so the threads' error paths skip the UI reset. The timers then stop so no
             // tick runs on a closing form, and the threads are aborted before the port is closed.

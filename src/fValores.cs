@@ -84,7 +84,7 @@ namespace SerialComm
             this.tbxHex.ScrollToCaret();
         }
 
-        private void Form4_KeyDown(object sender, KeyEventArgs e)
+        private void fValores_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Escape)
             {
@@ -237,7 +237,7 @@ namespace SerialComm
             this.Name = "fValores";
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Valores ASCII/Hex";
-            this.KeyDown += new KeyEventHandler(this.Form4_KeyDown);
+            this.KeyDown += new KeyEventHandler(this.fValores_KeyDown);
             this.groupBox6.ResumeLayout(false);
             this.groupBox6.PerformLayout();
             this.groupBox1.ResumeLayout(false);
