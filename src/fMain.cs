@@ -953,7 +953,7 @@ namespace SerialComm
             else
             {
                 //pasar tiempo a milisegundos
-                iTimeMilisegundos = (60000 / Convert.ToInt32(Math.Truncate(Convert.ToDouble(ClassConfigSend.iTimeSendContinuo))));
+                iTimeMilisegundos = 60000 / ClassConfigSend.iTimeSendContinuo;
 
                 // The interval above is recomputed each time the dialog closes. A running sender
                 // reads iTimeMilisegundos on every cycle, so it picks up the new rate on its next
@@ -1187,7 +1187,7 @@ namespace SerialComm
                 if (!bSendDataCotinuoStart)
                 {
                     //pasar tiempo a milisegundos
-                    iTimeMilisegundos = (60000 / Convert.ToInt32(Math.Truncate(Convert.ToDouble(ClassConfigSend.iTimeSendContinuo))));
+                    iTimeMilisegundos = 60000 / ClassConfigSend.iTimeSendContinuo;
 
                     //Comenzar envio continuo 
                     bSendDataCotinuoStart = true;
