@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 
@@ -37,8 +36,6 @@ namespace SerialComm
         public fValores()
         {
             this.InitializeComponent();
-
-            string dir = System.IO.Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
 
             // intIdioma is still its initializer value 1 here, so the title is always set from
             // case 1.
@@ -99,14 +96,11 @@ namespace SerialComm
             if (this.checkBox3.Checked)
             {
                 this.tbxSymbols.Clear();
-                string text = ClassAsciiHex.ssAscii;
                 // Encoding.ASCII turns any character above 0x7F into '?', so such characters
                 // appear as [63]. For example, "P\r" becomes "[80] [13] ".
-                byte[] bytes = Encoding.ASCII.GetBytes(text);
-                foreach (byte b in bytes)
+                foreach (byte b in Encoding.ASCII.GetBytes(ClassAsciiHex.ssAscii))
                 {
-                    string text2 = "[" + b.ToString() + "] ";
-                    this.tbxSymbols.Text += text2;
+                    this.tbxSymbols.Text += "[" + b.ToString() + "] ";
                 }
                 this.tbxSymbols.AppendText(Environment.NewLine);
             }
